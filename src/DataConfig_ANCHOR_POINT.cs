@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public enum AnchorPoint
+{
+	LEFT,
+	RIGHT,
+	MIDDLE
+}
+
+public enum AnchorPoint_Add
+{
+	LEFT,
+	RIGHT,
+	MIDDLE
+}

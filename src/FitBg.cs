@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class FitBg : MonoBehaviour {
+	tk2dSprite sprite;
+
+	// Use this for initialization
+	void Start () {
+		sprite = GetComponent<tk2dSprite>();
+		// Places the sprite so its pivot sits 320 units left of the right screen edge and
+		// vertically centred, in screen units; the current z is kept so draw order stays the same.
+		sprite.transform.position = new Vector3(Screen.width - 320, Screen.height / 2f, sprite.transform.position.z);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}

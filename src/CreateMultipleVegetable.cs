@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Holoville.HOTween;
 
 /// <summary>
 /// Builds a ring of 32 tiles with boards under bgSprite and runs the lottery cursor around it until

@@ -5,7 +5,7 @@ public enum MONSTER_TYPE
 	/// <summary>
 	/// Zero means no monster; the named kinds follow from 1.
 	/// </summary>
-	MONSTER_TYPE_NONE = 0,
+	MONSTER_TYPE_NULL = 0,
 	MONSTER_TYPE_LAJIAO,
 	MONSTER_TYPE_NANGUA,
 	MONSTER_TYPE_QIEZI,

@@ -101,7 +101,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					MonsterAnimManager manTemp = hit.collider.gameObject.GetComponent<MonsterAnimManager>();
 					// Stakes per symbol are capped at 99 so the two-digit stake label never
 					// overflows.
-					if(wagerdMonsterNow[manTemp.monster_type]<99 ){
+					if(wagerdMonsterNow[(int)manTemp.monster_type]<99 ){
 						for(int i1=0;i1<btns.Length;i1++){
 							btns[i1].GetComponent<MonsterAnimManager>().whiteFrame.renderer.enabled=false;
 						}
@@ -113,7 +113,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					wager+=10;
 					hit.collider.gameObject.SendMessage("startAnimForTimes",3);
 					
-					wagerdMonsterNow[manTemp.monster_type]++;
+					wagerdMonsterNow[(int)manTemp.monster_type]++;
 					// The shown balance jumps straight to the real value here; the counting tween
 					// is used only for reward gold.
 					player_show_gold_now = PrisalorSaveFile.Instance().player_gold_now;

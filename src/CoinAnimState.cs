@@ -1,7 +1,0 @@
-using UnityEngine;
-
-public enum CoinAnimState
-{
-			anim,
-			wait
-}

@@ -1,6 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): objects, components and transforms. No rendering.
 using System;
-using System.Collections;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { Player.Destroy(obj, t); }
 		public static void DestroyObject(Object obj) { Player.Destroy(obj, 0f); }
 		public static void DontDestroyOnLoad(Object target) { Player.GameObjectOf(target).keep = true; }
+		public static Object[] FindObjectsOfType(Type type) { return Player.Live().SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray(); }
 
 		internal Object Copy() { return (Object)MemberwiseClone(); }
 	}

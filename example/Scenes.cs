@@ -7,8 +7,8 @@ using UnityEngine;
 public static class Scenes
 {
 	public const string First = "logo";
-	static readonly string[] vegetables = { null, "LaJiao", "NanGua", "QieZi", "QingCai", "TuDou", "XiHongShi", "QianDai", "XingXing" };
-	static readonly string[] frames = { null, "LaJiao_YuBei.01", "NanGua_YuBei.01", "QieZi_YuBei.01", "QingCai_YuBei.01", "TuDou_YuBei.01", "XiHongShi_YuBei.01", "a1", "XingXing_YuBei.01" };
+	public static readonly string[] vegetables = { null, "LaJiao", "NanGua", "QieZi", "QingCai", "TuDou", "XiHongShi", "QianDai", "XingXing" };
+	public static readonly string[] frames = { null, "LaJiao_YuBei.01", "NanGua_YuBei.01", "QieZi_YuBei.01", "QingCai_YuBei.01", "TuDou_YuBei.01", "XiHongShi_YuBei.01", "a1", "XingXing_YuBei.01" };
 	static readonly string[] stakeLabels = { null, "LaJiao", "NanGua", "QieZi", "BaiCai", "TuDou", "XiHongShi", "QianDai", "XingXing" };
 	static readonly string[] boards = { null, "board_blue_deep", "board_blue_light", "board_blue_middle", "board_green", "board_red", "board_yellow" };
 	static readonly string[] keys = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "-", "+", "." };

@@ -31,7 +31,7 @@ public static class Host
 	{
 		GameObject target = GameObject.Find(name);
 		if (target == null) Player.PressButton(name);
-		else Player.Press(Camera.main.WorldToScreenPoint(target.transform.position));
+		else Player.Press(() => Camera.main.WorldToScreenPoint(target.transform.position));
 		Player.Frame(FrameTime);
 	}
 

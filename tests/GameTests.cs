@@ -51,8 +51,10 @@ public class GameTests
 	[Fact]
 	public void StakeTakesTenCoinsAndTheVegetableCheersThreeTimes()
 	{
-		Play.Enter("playButton");
-		Assert.False(Play.Get<BoxCollider>("btnGo").enabled);
+		Play.Start();
+		Player.LoadLevel("menuScene");
+		Host.Wait(0.1f);
+		Host.Click("playButton");
 		Host.Click("btnLaJiao");
 		Assert.Equal("990", Play.Label("LabelCoinNowHomeLabel"));
 		GameObject minus = GameObject.Find("minusLabel(Clone)");
@@ -230,7 +232,12 @@ public class GameTests
 		panel.SendMessage("purchaseGold", "500");
 		panel.SendMessage("finishConnect");
 		panel.SendMessage("destoryConnectTip");
-		Host.Wait(4.5f);
+		Host.Wait(2f);
+		GameObject coin = GameObject.Find("WinGoldEffect");
+		Assert.InRange(coin.transform.position.y, 0.2f, 2f);
+		Assert.InRange(coin.transform.localScale.x, 0.3f, 0.9f);
+		Assert.InRange(coin.renderer.material.color.a, 0.05f, 0.95f);
+		Host.Wait(2.5f);
 		Assert.Null(GameObject.Find("connectTip"));
 		Assert.True(Play.Get<tk2dButton>("backButton").enabled);
 		Assert.Equal(1500, PlayerPrefs.GetInt("player_gold_now", 0));

@@ -7,12 +7,23 @@ public class MenuTests
 	public void IntroOpensTheMenuWithOneAudioManagerPlayingMusic()
 	{
 		Play.Start();
-		Host.Wait(9f);
+		Host.Wait(0.05f);
+		Assert.Equal(0.2f, GameObject.Find("logoStart").transform.localScale.x, 3);
+		Host.Wait(2.7f);
+		Assert.Equal(1f, GameObject.Find("logoStart").transform.localScale.x, 3);
+		Assert.InRange(GameObject.Find("logoBack").renderer.material.GetFloat("_Progress"), 0.3f, 0.7f);
+		Host.Wait(2.8f);
+		Assert.Equal(1f, GameObject.Find("alnoviaSoft").renderer.material.color.a);
+		Assert.InRange(GameObject.Find("alnoviaSoft").renderer.material.GetFloat("_Progress"), 0.3f, 0.7f);
+		Host.Wait(3.5f);
 		Assert.Equal("start", Application.loadedLevelName);
 		Assert.NotNull(GameObject.Find("logoRoot"));
 		Host.Wait(1.5f);
 		Assert.Equal("menuScene", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("logoRoot"));
+		Assert.Equal(Color.blue, Play.Get<MeshFilter>("gradientBackground").mesh.colors[0]);
+		Host.Wait(10.5f);
+		Assert.InRange(GameObject.Find("sun").transform.rotation.eulerAngles.z, 30f, 60f);
 		Host.Click("playButton");
 		Host.Wait(0.2f);
 		Host.Click("backButton");

@@ -86,8 +86,11 @@ namespace UnityEngine
 
 		static bool Kept(GameObject g) { return g.keep || (g.transform.parent != null && Kept(g.transform.parent.gameObject)); }
 
-		// A press of the mouse at a screen point, delivered in the next frame.
-		public static void Press(Vector3 screenPoint) { Input.mousePosition = screenPoint; Input.mouseDown = true; }
+		static Func<Vector3> pressAt;
+
+		// A press of the mouse in the next frame, at a screen point found once that frame's Start
+		// methods have run (a new scene's camera sets its size there).
+		public static void Press(Func<Vector3> screenPoint) { pressAt = screenPoint; }
 		public static void PressButton(string text) { GUILayout.clicked = text; }
 
 		public static void Frame(float deltaTime)
@@ -105,6 +108,12 @@ namespace UnityEngine
 					IEnumerator body = Call(b, "Start") as IEnumerator;
 					if (body != null) Resume(new Routine { owner = b, body = body });
 				}
+			}
+			if (pressAt != null)
+			{
+				Input.mousePosition = pressAt();
+				Input.mouseDown = true;
+				pressAt = null;
 			}
 			foreach (MonoBehaviour b in Scripts().Where(b => b.started).ToArray())
 				if (Alive(b)) Call(b, "Update");

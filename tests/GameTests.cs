@@ -37,6 +37,13 @@ public class GameTests
 		Assert.Equal(tiles[8].transform.localPosition.y, cursor.y, 4);
 		Assert.Equal(1f, BoardOf(tiles[8]).boardSprite.color.r);
 		Assert.Equal(0.32f, BoardOf(tiles[9]).boardSprite.color.r, 3);
+		Box left = BoardOf(tiles[8]);
+		left.SendMessage("startFlash");
+		Host.Wait(0.5f);
+		Assert.InRange(left.brightness, 0.1f, 0.9f);
+		Assert.Equal(0.32f + left.brightness * 0.68f, left.boardSprite.color.r, 3);
+		Host.Wait(0.6f);
+		Assert.Equal(0.32f, left.boardSprite.color.r, 3);
 	}
 
 	[Fact]
@@ -76,6 +83,7 @@ public class GameTests
 		Assert.Equal(3, cheers);
 		Assert.False(frame.enabled);
 		Assert.True(minus.transform.position.y > y + 0.4f);
+		Assert.Equal(0.5f, minus.GetComponent<HOMELabel>().color.a, 3);
 		Assert.Equal("LaJiao_YuBei.01", Play.SpriteName(sprite));
 		Host.Wait(1f);
 		Assert.Equal("1", Play.Label("LabelStakeNumLaJiaoHomeLabel"));
@@ -228,6 +236,9 @@ public class GameTests
 		Assert.NotNull(GameObject.Find("connectTip"));
 		Assert.False(Play.Get<tk2dButton>("backButton").enabled);
 		Host.Click("btnLaJiao");
+		Host.Click("backButton");
+		Host.Wait(0.1f);
+		Assert.Equal("gameScene", Application.loadedLevelName);
 		Assert.Equal("0", Play.Label("LabelStakeNumLaJiaoHomeLabel"));
 		panel.SendMessage("purchaseGold", "500");
 		panel.SendMessage("finishConnect");

@@ -2,7 +2,6 @@
 // where settings are kept, registers the scenes, runs frames at 1/60 s and delivers clicks.
 using System;
 using System.IO;
-using System.Linq;
 using System.Text;
 using UnityEngine;
 

@@ -66,7 +66,6 @@ namespace UnityEngine
 					|| near >= best) continue;
 				best = near;
 				hitInfo.collider = box;
-				hitInfo.distance = near;
 			}
 			return hitInfo.collider != null;
 		}

@@ -2,6 +2,7 @@
 // They hold state only: nothing is drawn and no sound is played.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -11,11 +12,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get
-			{
-				GameObject g = Player.Find(o => o.tag == "MainCamera" && o.GetComponent<Camera>() != null && o.GetComponent<Camera>().enabled);
-				return g == null ? null : g.GetComponent<Camera>();
-			}
+			get { return Player.Live().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
 		}
 
 		float halfWidth { get { return orthographicSize * Screen.width / Screen.height; } }

@@ -64,7 +64,10 @@ public static class Host
 		while (!Player.quit && (line = Console.ReadLine()) != null)
 		{
 			if (line.Trim().Length == 0) continue;
+			string level = Application.loadedLevelName;
 			if (!Command(line)) Console.WriteLine("commands: click NAME | wait SECONDS");
+			// A scene that the command opened is shown once its first frame has run.
+			if (Application.loadedLevelName != level && !Player.quit) Player.Frame(FrameTime);
 			Console.Write(Show());
 		}
 	}

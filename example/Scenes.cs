@@ -312,6 +312,7 @@ public static class Scenes
 		Sprite<tk2dSprite>(Obj("shopBg", 0, 0, 3), "bg").gameObject.AddComponent<FitSpriteBgWidth>();
 		tk2dAnimatedSprite gold = Sprite<tk2dAnimatedSprite>(Obj("goldSprite", 0, 0.8f), "gold1");
 		gold.clips = new[] { Anim("shine", 4, true, "gold1", "gold2") };
+		gold.playAutomatically = true;
 		Purchase("shop", false, BackButton(), gold);
 	}
 

@@ -116,6 +116,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					wagerdMonsterNow[(int)manTemp.monster_type]++;
 					// The shown balance jumps straight to the real value here; the counting tween
 					// is used only for reward gold.
+					HOTween.Kill (this);
 					player_show_gold_now = PrisalorSaveFile.Instance().player_gold_now;
 					Debug.Log(player_show_gold_now);
 					refreshAllLabel();

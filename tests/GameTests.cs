@@ -154,6 +154,19 @@ public class GameTests
 	}
 
 	[Fact]
+	public void StakeDuringTheCountUpLeavesTheSavedBalanceShown()
+	{
+		Play.Enter("playButton");
+		Host.Click("btnLaJiao");
+		Land(MONSTER_TYPE.MONSTER_TYPE_LAJIAO);
+		for (int i = 0; i < 600 && Play.Label("LabelCoinNowHomeLabel") == "990"; i++) Host.Wait(Host.FrameTime);
+		Host.Wait(0.3f);
+		Host.Click("btnLaJiao");
+		Host.Wait(2f);
+		Assert.Equal(PrisalorSaveFile.Instance().player_gold_now.ToString(), Play.Label("LabelCoinNowHomeLabel"));
+	}
+
+	[Fact]
 	public void GoAloneAfterASpinShowsTheTipWhenShort()
 	{
 		Play.Enter("playButton");

@@ -48,8 +48,13 @@ public class SceneTests
 		Host.Wait(0.1f);
 		Assert.Null(GameObject.Find("shop"));
 		Assert.Equal(1.125f, Play.Get<tk2dSprite>("shopBg").scale.x, 4);
+		tk2dAnimatedSprite gold = Play.Get<tk2dAnimatedSprite>("goldSprite");
+		Host.Wait(0.3f);
+		Assert.Equal("gold2", Play.SpriteName(gold));
 		panel.SetActive(true);
 		panel.SendMessage("startConnect");
+		Host.Wait(0.3f);
+		Assert.Equal("gold2", Play.SpriteName(gold));
 		Assert.NotNull(GameObject.Find("connectTip"));
 		Assert.NotNull(GameObject.Find("BlackBack"));
 		Assert.True(VARIABLE_DEFINER.isInGamePurchasing);
@@ -62,7 +67,8 @@ public class SceneTests
 		Assert.Equal(1, PrisalorSaveFile.Instance().purchaseTimes);
 		panel.SendMessage("finishConnect");
 		panel.SendMessage("destoryConnectTip");
-		Host.Wait(0.1f);
+		Host.Wait(0.2f);
+		Assert.Equal("gold1", Play.SpriteName(gold));
 		Assert.Null(GameObject.Find("connectTip"));
 		Assert.Null(GameObject.Find("BlackBack"));
 		Assert.False(VARIABLE_DEFINER.isInGamePurchasing);

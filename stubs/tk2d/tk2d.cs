@@ -62,10 +62,14 @@ public class tk2dAnimatedSprite : tk2dSprite
 	public tk2dSpriteAnimationClip[] clips;
 	// The clip that Play() starts.
 	public int clipId;
+	// When set, the clip at clipId starts at Start.
+	public bool playAutomatically;
 	public AnimationCompleteDelegate animationCompleteDelegate;
 	tk2dSpriteAnimationClip playing;
 	float clipTime;
 	bool paused;
+
+	void Start() { if (playAutomatically) Play(); }
 
 	public void Play() { PlayClip(clipId); }
 	public void Play(string name) { PlayClip(Array.FindIndex(clips, c => c.name == name)); }

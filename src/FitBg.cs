@@ -6,9 +6,10 @@ public class FitBg : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		sprite = GetComponent<tk2dSprite>();
-		// Places the sprite so its pivot sits 320 units left of the right screen edge and
-		// vertically centred, in screen units; the current z is kept so draw order stays the same.
-		sprite.transform.position = new Vector3(Screen.width - 320, Screen.height / 2f, sprite.transform.position.z);
+		// Places the sprite so its pivot sits 320 pixels left of the right screen edge and
+		// vertically centred, turned into world units; the current z is kept so draw order stays the same.
+		Vector3 screenPoint = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width - 320, Screen.height / 2f, 0));
+		sprite.transform.position = new Vector3(screenPoint.x, screenPoint.y, sprite.transform.position.z);
 	}
 	
 	// Update is called once per frame

@@ -78,6 +78,7 @@ public class HOMELabel : MonoBehaviour {
 				//  图像图集中的索引
 				tk.spriteId = spriteId;
 			}
+			tk.color = color_;
 			//没有父节点
 			tk.parentId = -1;
 			//设置一般精灵的位置
@@ -91,7 +92,7 @@ public class HOMELabel : MonoBehaviour {
 			else
 			{
 				//获取一般精灵主要类型的引用列表（此处为图集在资源库中的位置）
-				tk2dSpriteDefinition sp = externSprite.Collection.spriteDefinitions[spriteId];
+				tk2dSpriteDefinition sp = externSprite.Collection.spriteDefinitions[tk.spriteId];
 				//字符的宽度
 				float clen = sp.boundsData[1].x - sp.boundsData[0].x;
                 //累加字符宽度

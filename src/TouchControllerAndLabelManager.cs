@@ -240,7 +240,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 	/// refreshing labels and ticking a sound every 0.02 s.
 	/// </summary>
 	void stepGoldNow(int endValue){
-		HOTween.Kill(PrisalorSaveFile.Instance());
+		HOTween.Kill(this);
 		PrisalorSaveFile.Instance().player_gold_now = endValue;
 		PrisalorSaveFile.Instance().saveFile();
 		// This tween drives player_show_gold_now by name, so that field must stay public for

@@ -64,6 +64,8 @@ public class GameTests
 		Host.Click("playButton");
 		Host.Click("btnLaJiao");
 		Assert.Equal("990", Play.Label("LabelCoinNowHomeLabel"));
+		Play.Get<HOMELabel>("LabelLastGameWinHomeLabel").setString("1 0");
+		Assert.Equal(3, Play.Get<tk2dStaticSpriteBatcher>("LabelLastGameWinHomeLabel").batchedSprites.Length);
 		GameObject minus = GameObject.Find("minusLabel(Clone)");
 		float y = minus.transform.position.y;
 		Assert.Equal("-10", minus.GetComponent<HOMELabel>().string_now);

@@ -30,13 +30,16 @@ public class SceneTests
 	{
 		Play.Enter("infoButton", 768, 1024);
 		Vector3 bg = GameObject.Find("infoBg").transform.position;
-		Assert.Equal(768 - 320, bg.x);
-		Assert.Equal(512, bg.y);
+		Assert.Equal(0.1875f, bg.x, 4);
+		Assert.Equal(0, bg.y, 4);
+		Assert.Equal(3, bg.z);
 		Assert.Equal(new Vector3(1.125f, 1, 1), Play.Get<tk2dSprite>("infoBgAll").scale);
 		Assert.Equal("1.0", Play.Get<HOMELabel_Add>("versionLabel").string_now);
 		tk2dBatchedSprite[] glyphs = Play.Get<tk2dStaticSpriteBatcher>("versionLabel").batchedSprites;
 		Assert.Equal(-0.2f, glyphs[0].position.x, 4);
 		Assert.Equal(-0.08f, glyphs[2].position.x, 4);
+		Play.Get<HOMELabel_Add>("versionLabel").setString("v1.0");
+		Assert.Equal(4, Play.Get<tk2dStaticSpriteBatcher>("versionLabel").batchedSprites.Length);
 	}
 
 	[Fact]

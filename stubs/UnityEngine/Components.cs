@@ -24,6 +24,11 @@ namespace UnityEngine
 			return new Ray(o, new Vector3(0, 0, 1));
 		}
 
+		public Vector3 ScreenToWorldPoint(Vector3 p)
+		{
+			return ScreenPointToRay(p).origin + new Vector3(0, 0, p.z);
+		}
+
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 d = p - transform.position;

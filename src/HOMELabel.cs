@@ -47,8 +47,6 @@ public class HOMELabel : MonoBehaviour {
 	}
 	
 	void Start () {
-		int hhh = 0;
-		hhh++;
 	}
 	
 	public void handleInit () {

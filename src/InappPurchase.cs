@@ -67,8 +67,8 @@ public class InappPurchase : MonoBehaviour {
 		// optional.
 		if(BalckBack)
 		{
-			GameObject balckBack = Instantiate(BalckBack) as GameObject;
-			balckBack.name =  "BlackBack";
+			GameObject blackBack = Instantiate(BalckBack) as GameObject;
+			blackBack.name =  "BlackBack";
 		}	
 
 		VARIABLE_DEFINER.isInGamePurchasing = true;

@@ -333,8 +333,8 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		}else{
 			Obj.transform.position = new Vector3(-0.5f,-1.0f,-8);
 		}
-			HOMELabel luanMa = Obj.GetComponent<HOMELabel>();
-			luanMa.setString(string.Format("+{0:d}",winGold));
+			HOMELabel MoveLabel = Obj.GetComponent<HOMELabel>();
+			MoveLabel.setString(string.Format("+{0:d}",winGold));
 		Destroy(Obj,1.0f);
 		iTween.MoveBy(Obj,iTween.Hash("y",1.5f,"time",1.0f,"easetype","easeInOutSine"));
 		if(PrisalorSaveFile.Instance().soundOn==1){
@@ -369,7 +369,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					stepGoldNow(PrisalorSaveFile.Instance().player_gold_now);
 		PrisalorSaveFile.Instance().saveFile();
 	}
-	void OnDestory(){
+	void OnDestroy(){
 		
 		
 	}

@@ -291,14 +291,14 @@ public class CreateMultipleVegetable : MonoBehaviour {
 					// rate.
 					if((cursorIndex)%2 == 0 && PrisalorSaveFile.Instance().soundOn == 1)
 					{
-						GameObject.Find("simpleAudioManagerObject").audio.PlayOneShot(cursorMoveEffect);
+						GameObject.Find(GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(cursorMoveEffect);
 					}
 					break;
 					
 				default:
 					if(PrisalorSaveFile.Instance().soundOn == 1)
 					{
-						GameObject.Find("simpleAudioManagerObject").audio.PlayOneShot(cursorMoveEffect);
+						GameObject.Find(GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(cursorMoveEffect);
 					}
 					break;
 				}

@@ -46,10 +46,10 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		VARIABLE_DEFINER.isSlotMachineNotRuning_q = true;
 		gameCount=0;
 		clearWagerWhenTouch=false;
-		wagerdMonsterNow = new int[9];
-		wagerdMonsterLabels = new HOMELabel[9];
+		wagerdMonsterNow = new int[CONSTANT_DEFINER.MAX_MONSTER_TYPE + 1];
+		wagerdMonsterLabels = new HOMELabel[CONSTANT_DEFINER.MAX_MONSTER_TYPE + 1];
 		// Index 0 is blank so label indices line up with monster type values 1..8.
-		string [] labelName = new string[9]{"","LabelStakeNumLaJiaoHomeLabel",
+		string [] labelName = new string[CONSTANT_DEFINER.MAX_MONSTER_TYPE + 1]{"","LabelStakeNumLaJiaoHomeLabel",
 										"LabelStakeNumNanGuaHomeLabel",
 										"LabelStakeNumQieZiHomeLabel",
 										"LabelStakeNumBaiCaiHomeLabel",
@@ -61,7 +61,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		winGold=0;
 		wager=0;
 		player_show_gold_now=PrisalorSaveFile.Instance().player_gold_now;
-		for(int i=1;i<=8;i++){
+		for(int i=1;i<=CONSTANT_DEFINER.MAX_MONSTER_TYPE;i++){
 			wagerdMonsterLabels[i] = GameObject.Find(labelName[i]).GetComponent<HOMELabel>();
 		}
 		
@@ -70,7 +70,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		highGoldLabel = GameObject.Find ("LabelHighestGameWinHomeLabel").GetComponent<HOMELabel>();
 		lastWinLabel = GameObject.Find ("LabelLastGameWinHomeLabel").GetComponent<HOMELabel>();
 		
-		rewardTime = 30.0f;
+		rewardTime = CONSTANT_DEFINER.REWARD_TIME;
 		rewardGoldTimerLabel = GameObject.Find ("LabelAddGoldTickerHomeLabel").GetComponent<HOMELabel>();
 		refreshAllLabel();
 		btnGo.GetComponent<BoxCollider>().enabled = false;
@@ -88,13 +88,13 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 			for(int i=0;i<btns.Length;i++){
 				if(hit.collider.gameObject == btns[i]){
 					// Each stake costs 10 coins and needs at least 10 in the balance.
-					if(PrisalorSaveFile.Instance().player_gold_now>=10){
+					if(PrisalorSaveFile.Instance().player_gold_now>=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME){
 					// The first stake touched after a spin drops the previous round's stakes and
 					// starts a new wager from zero.
 					if(clearWagerWhenTouch==true){
 						clearWagerWhenTouch =false;
 						wager=0;
-						for(int i1=1;i1<9;i1++){
+						for(int i1=1;i1<=CONSTANT_DEFINER.MAX_MONSTER_TYPE;i1++){
 							wagerdMonsterNow[i1]=0;
 						}
 					}
@@ -108,9 +108,9 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					
 					// Coins are taken from the saved balance at once, but the file is only written
 					// when Go is pressed.
-					PrisalorSaveFile.Instance().player_gold_now-=10;
+					PrisalorSaveFile.Instance().player_gold_now-=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
 					
-					wager+=10;
+					wager+=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
 					hit.collider.gameObject.SendMessage("startAnimForTimes",3);
 					
 					wagerdMonsterNow[(int)manTemp.monster_type]++;
@@ -131,7 +131,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					
 					Obj.transform.position = new Vector3(hit.collider.gameObject.transform.position.x,hit.collider.gameObject.transform.position.y,Obj.transform.position.z);
 					HOMELabel MoveLabel = Obj.GetComponent<HOMELabel>();
-					MoveLabel.setString(string.Format("-{0:d}",10));
+					MoveLabel.setString(string.Format("-{0:d}",CONSTANT_DEFINER.SGATE_GOLD_PER_TIME));
 					Destroy(Obj,1.0f);
 					Obj.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 					Sequence ssq = new Sequence(new SequenceParms().AutoKill(true));
@@ -142,7 +142,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					}
 					
 					if(PrisalorSaveFile.Instance().soundOn==1){
-					GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(pourSoundEffect);
+					GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(pourSoundEffect);
 					}
 					}
 					}else{
@@ -192,7 +192,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 				animSprite.spriteId = animSprite.GetSpriteIdByName("go_off4");
 				
 				if(PrisalorSaveFile.Instance().soundOn==1){
-					GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(goClickEffect);
+					GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(goClickEffect);
 				}
 				}
 			}
@@ -210,7 +210,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		sq.Play();
 	}
 	void refreshAllLabel(){
-		for(int i=1;i<=8;i++){
+		for(int i=1;i<=CONSTANT_DEFINER.MAX_MONSTER_TYPE;i++){
 			wagerdMonsterLabels[i].setString(string.Format("{0:d}",wagerdMonsterNow[i]));
 		}
 		stakeGoldTickerLabel.setString(string.Format("{0:d}",wager));
@@ -224,7 +224,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 			HotweenTicker = 0.02f;
 			//play score sound effect
 			if(PrisalorSaveFile.Instance().soundOn==1){
-			GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(scoreSoundEffect);
+			GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(scoreSoundEffect);
 			}
 			refreshAllLabel();
 			
@@ -232,7 +232,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 	}
 	void playScoreEndEffect(){
 		if(PrisalorSaveFile.Instance().soundOn==1){
-		GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(scoreEndEffect);
+		GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(scoreEndEffect);
 		}
 	}
 	/// <summary>
@@ -273,7 +273,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		// Above 1000 coins the reward timer is held at 30 s, so bonus gold only flows to lower
 		// balances.
 		if(PrisalorSaveFile.Instance().player_gold_now>1000){
-				rewardTime = 30.0f;
+				rewardTime = CONSTANT_DEFINER.REWARD_TIME;
 			}else{
 				rewardTime-=Time.deltaTime;
 			}
@@ -281,7 +281,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 			// Each 30 s countdown starts the gold collect animation; the coins are added when that
 			// animation finishes.
 			if(rewardTime<0){
-				rewardTime = 30.0f;
+				rewardTime = CONSTANT_DEFINER.REWARD_TIME;
 				GameObject.Find ("goldCollectAnim").transform.position = rewardGoldPosition;
 				GameObject.Find ("goldCollectAnim").SendMessage("Play");
 			}
@@ -305,7 +305,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		CoinsAnim rootAnim = rootObj.GetComponent<CoinsAnim>();
 		// Win is stake count times the symbol rate times 10 coins, e.g. 3 stakes on a rate-5
 		// symbol gives 3*5*10 = 150.
-		rootAnim.coinsCount = wagerdMonsterNow[(int)monster_get] * CONSTANT_DEFINER.stateRate[(int)monster_get]*10;
+		rootAnim.coinsCount = wagerdMonsterNow[(int)monster_get] * CONSTANT_DEFINER.stateRate[(int)monster_get]*CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
 		rootObj.SendMessage("startState");
 		winGold = rootAnim.coinsCount;
 		// The best win is saved at once so it survives even if the spin's wager is never saved
@@ -338,13 +338,13 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		Destroy(Obj,1.0f);
 		iTween.MoveBy(Obj,iTween.Hash("y",1.5f,"time",1.0f,"easetype","easeInOutSine"));
 		if(PrisalorSaveFile.Instance().soundOn==1){
-			GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(winEffect);
+			GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(winEffect);
 		}
 		}else{
 			winGold = 0;
 			refreshAllLabel();
 			if(PrisalorSaveFile.Instance().soundOn==1){
-				GameObject.Find ("simpleAudioManagerObject").audio.PlayOneShot(lostEffect);
+				GameObject.Find (GlobalGameObjectName.simpleAudioManagerObject).audio.PlayOneShot(lostEffect);
 			}
 		}
 		gameCount++;
@@ -355,16 +355,16 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		
 	}
 	void addAdClickedGold(){
-		PrisalorSaveFile.Instance().player_gold_now += 100;
+		PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_AD_CLICKED;
 					stepGoldNow(PrisalorSaveFile.Instance().player_gold_now);
 		PrisalorSaveFile.Instance().saveFile();
 	}
 	void addTimeRewardGold(){
 		// Balances under 500 get 20 coins per timed reward, others get 10.
 		if(PrisalorSaveFile.Instance().player_gold_now < 500){
-		PrisalorSaveFile.Instance().player_gold_now += 20;
+		PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_BELOW_500;
 		}else{
-			PrisalorSaveFile.Instance().player_gold_now += 10;
+			PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_BELLOW_1000;
 		}
 					stepGoldNow(PrisalorSaveFile.Instance().player_gold_now);
 		PrisalorSaveFile.Instance().saveFile();

@@ -6,9 +6,9 @@ public class CONSTANT_DEFINER{
 	public const int MAX_MONSTER_TYPE = 8;
 	public const float REWARD_TIME = 30f;
 	public const int REWARD_GOLD_BELOW_500 = 20;
-	public const int REWARD_GOLD_BELLOW_1000 = 10;
+	public const int REWARD_GOLD_BELOW_1000 = 10;
 	public const int REWARD_GOLD_AD_CLICKED = 100;
-	public const int SGATE_GOLD_PER_TIME = 10;
+	public const int STAKE_GOLD_PER_TIME = 10;
 	
 	/// <summary>
 	/// Seconds per tile at full speed. The cursor speeds up from 1.2 s down to this.

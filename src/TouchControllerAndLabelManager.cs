@@ -88,7 +88,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 			for(int i=0;i<btns.Length;i++){
 				if(hit.collider.gameObject == btns[i]){
 					// Each stake costs 10 coins and needs at least 10 in the balance.
-					if(PrisalorSaveFile.Instance().player_gold_now>=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME){
+					if(PrisalorSaveFile.Instance().player_gold_now>=CONSTANT_DEFINER.STAKE_GOLD_PER_TIME){
 					// The first stake touched after a spin drops the previous round's stakes and
 					// starts a new wager from zero.
 					if(clearWagerWhenTouch==true){
@@ -108,9 +108,9 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					
 					// Coins are taken from the saved balance at once, but the file is only written
 					// when Go is pressed.
-					PrisalorSaveFile.Instance().player_gold_now-=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
+					PrisalorSaveFile.Instance().player_gold_now-=CONSTANT_DEFINER.STAKE_GOLD_PER_TIME;
 					
-					wager+=CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
+					wager+=CONSTANT_DEFINER.STAKE_GOLD_PER_TIME;
 					hit.collider.gameObject.SendMessage("startAnimForTimes",3);
 					
 					wagerdMonsterNow[(int)manTemp.monster_type]++;
@@ -131,7 +131,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 					
 					Obj.transform.position = new Vector3(hit.collider.gameObject.transform.position.x,hit.collider.gameObject.transform.position.y,Obj.transform.position.z);
 					HOMELabel MoveLabel = Obj.GetComponent<HOMELabel>();
-					MoveLabel.setString(string.Format("-{0:d}",CONSTANT_DEFINER.SGATE_GOLD_PER_TIME));
+					MoveLabel.setString(string.Format("-{0:d}",CONSTANT_DEFINER.STAKE_GOLD_PER_TIME));
 					Destroy(Obj,1.0f);
 					Obj.transform.localScale = new Vector3(0.5f,0.5f,0.5f);
 					Sequence ssq = new Sequence(new SequenceParms().AutoKill(true));
@@ -305,7 +305,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		CoinsAnim rootAnim = rootObj.GetComponent<CoinsAnim>();
 		// Win is stake count times the symbol rate times 10 coins, e.g. 3 stakes on a rate-5
 		// symbol gives 3*5*10 = 150.
-		rootAnim.coinsCount = wagerdMonsterNow[(int)monster_get] * CONSTANT_DEFINER.stateRate[(int)monster_get]*CONSTANT_DEFINER.SGATE_GOLD_PER_TIME;
+		rootAnim.coinsCount = wagerdMonsterNow[(int)monster_get] * CONSTANT_DEFINER.stateRate[(int)monster_get]*CONSTANT_DEFINER.STAKE_GOLD_PER_TIME;
 		rootObj.SendMessage("startState");
 		winGold = rootAnim.coinsCount;
 		// The best win is saved at once so it survives even if the spin's wager is never saved
@@ -364,7 +364,7 @@ public class TouchControllerAndLabelManager : MonoBehaviour {
 		if(PrisalorSaveFile.Instance().player_gold_now < 500){
 		PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_BELOW_500;
 		}else{
-			PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_BELLOW_1000;
+			PrisalorSaveFile.Instance().player_gold_now += CONSTANT_DEFINER.REWARD_GOLD_BELOW_1000;
 		}
 					stepGoldNow(PrisalorSaveFile.Instance().player_gold_now);
 		PrisalorSaveFile.Instance().saveFile();

@@ -195,9 +195,9 @@ public class CreateMultipleVegetable : MonoBehaviour {
 			go.transform.localPosition = tableSpritePosition[idx2] + deltaPosition;
 		}
 		curcorSprite.transform.localPosition = tableSpritePosition[cursorIndex%MONSTER_IN_TABLE_COUNT];
-		Sequence twoSeq = new Sequence(new SequenceParms().AutoKill(true).OnComplete(lightTheFirstTile));
-		twoSeq.AppendInterval(0.1f);
-		twoSeq.Play();
+		Sequence seq = new Sequence(new SequenceParms().AutoKill(true).OnComplete(lightTheFirstTile));
+		seq.AppendInterval(0.1f);
+		seq.Play();
 	}
 	
 	private void lightTheFirstTile(){

@@ -38,10 +38,10 @@ public class InappPurchase : MonoBehaviour {
 		if(isInGame_q)
 		{
 			GameObject WinGoldEffect = GameObject.Find("WinGoldEffect");
-			CoinsAnim mGame = WinGoldEffect.GetComponent<CoinsAnim>();
+			CoinsAnim coinsAnim = WinGoldEffect.GetComponent<CoinsAnim>();
 			// Throws FormatException when gold_num is not an integer. In game the gold is handed
 			// to the coin animation and not added to the save here.
-			mGame.coinsCount = int.Parse(gold_num);
+			coinsAnim.coinsCount = int.Parse(gold_num);
 			WinGoldEffect.SendMessage("startState");
 		}
 		else

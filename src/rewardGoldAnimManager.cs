@@ -18,7 +18,7 @@ public class rewardGoldAnimManager : MonoBehaviour {
 	}
 	void AnimationCompleteDelegate(tk2dAnimatedSprite sprite, int clipId)
     {		
-		seq = new Sequence(new SequenceParms().OnComplete(moveThisAwayAnd).AutoKill(true));
+		seq = new Sequence(new SequenceParms().OnComplete(moveThisAwayAndAddGold).AutoKill(true));
 		seq.Append(HOTween.To(gameObject.transform,1.0f,new TweenParms().Prop("position",new Vector3(0,1.4f,-6.2f)).Prop("localScale",new Vector3(0.5f,0.5f,0.5f))));
 		seq.Append(HOTween.To(animSprite,1.0f,new TweenParms().Prop("color",new Color(1.0f,1.0f,1.0f,0.0f))));
 		seq.Play();
@@ -27,7 +27,7 @@ public class rewardGoldAnimManager : MonoBehaviour {
 	/// Parks the object off screen and resets scale and alpha so the same object can be replayed
 	/// later.
 	/// </summary>
-	void moveThisAwayAnd(){
+	void moveThisAwayAndAddGold(){
 		transform.position = new Vector3(10,10,10);
 		gameObject.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
 		animSprite.color = new Color(1.0f,1.0f,1.0f,1.0f);

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 public class shareGameInterface {
 	[DllImport ("__Internal")]
-	private static extern void _shareGame(int str_shareScore);
+	private static extern void _shareGame(int shareScore);
 	
 	/// <summary>
 	/// Passes the score as a decimal string to the Android activity's shareGame method.

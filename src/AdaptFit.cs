@@ -42,7 +42,7 @@ public class AdaptFit : MonoBehaviour {
 		{//ipad
 			// This is the visible width in world units, so adjustScale is orthographicSize *
 			// aspect, e.g. 1.5 * 0.75 = 1.125.
-			float orgScale = (cam.orthographicSize*((float)Screen.width/(float)Screen.height))*2;
+			float orgScale = (cam.orthographicSize*((float)Screen.width/Screen.height))*2;
 			float adjustScale = orgScale/2;
 			this.transform.localScale = new Vector3(adjustScale,1,1);
 			bgSprite.transform.localScale = new Vector3(adjustScale,1,1);
